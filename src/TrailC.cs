@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class TrailC : MonoBehaviour {
+	public static bool TrailCBool = false;
+	
+	void OnMouseDown () {
+		// Stays true once set; this script never clears it.
+		TrailCBool = true;
+	}
+}

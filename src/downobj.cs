@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class downobj : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	/// <summary>
+	/// Set on release and cleared by obj_menu in its next edit-mode Update.
+	/// </summary>
+	public static bool kostilone = false;
+	 
+	void OnMouseUp() {
+		kostilone = true;
+	}
+
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
