@@ -26,15 +26,13 @@ public class ButtonLevel28 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Time.time counts from application start, so in a scene loaded later all three may start
-		// together.
-		if (Time.time>l) {
+		if (Time.timeSinceLevelLoad>l) {
 			a2=true;
 		}
-		if (Time.time>l*2) {
+		if (Time.timeSinceLevelLoad>l*2) {
 			a3=true;
 		}
-		if (Time.time>l*3) {
+		if (Time.timeSinceLevelLoad>l*3) {
 			a4=true;
 		}
 		if (a2&&!k2) {

@@ -40,6 +40,12 @@ public class StrahIUzhasControll2 : MonoBehaviour {
 	public void ToMenu(){
 		isQuit=true;
 	}
+	public void ToLevels(){
+		isToLevels=true;
+	}
+	public void NextLevel(){
+		isNextLevel=true;
+	}
 	public void intoDarknes(){
 		GetComponent<Animation>()["StrahIUzhasWake"].speed=-1;
 		GetComponent<Animation>()["StrahIUzhasWake"].time=GetComponent<Animation>()["StrahIUzhasWake"].length;
