@@ -288,8 +288,8 @@ public class SaveLevel : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Asks the server for the current level count again and uses it as the number in the uploaded
-	/// file name. Example: a reply of "5" uploads the file as Userlevel5.xml.
+	/// Asks the server for the current level count again and names the uploaded file with the number
+	/// after it. Example: a reply of "5" uploads the file as Userlevel6.xml.
 	/// </summary>
 	IEnumerator Upload(string filename_wpath)
 	{
@@ -299,7 +299,7 @@ public class SaveLevel : MonoBehaviour
 		byte[] bytes = File.ReadAllBytes(filename_wpath);
 		
 		WWWForm form = new WWWForm ();
-		form.AddBinaryData ("fileUpload", bytes, "Userlevel"+ReadFile.text+".xml");
+		form.AddBinaryData ("fileUpload", bytes, "Userlevel"+(int.Parse(ReadFile.text)+1)+".xml");
 		
 		WWW www = new WWW("http://levels.example/Userlevels/upload.php", form);
 		
