@@ -1,7 +1,6 @@
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Http;
 using System.Net.Sockets;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -184,13 +183,16 @@ public class EditorTests : Scene
 		Assert.Equal("Menu 1", Loaded);
 	}
 
-	static int FreePort()
+	/// <summary>The game's URLs reach the level server replacement through the standard proxy setting, on a free port.</summary>
+	static readonly int port;
+
+	static EditorTests()
 	{
 		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 		probe.Start();
-		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		port = ((IPEndPoint)probe.LocalEndpoint).Port;
 		probe.Stop();
-		return port;
+		System.Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
 	}
 
 	static GameObject Piece(string name, Element type)
@@ -229,10 +231,8 @@ public class EditorTests : Scene
 	public void ASavedLevelIsListedPickedAndRebuiltAsItWasSaved()
 	{
 		string folder = Directory.CreateTempSubdirectory("levels").FullName;
-		int port = FreePort();
 		LevelServer server = new LevelServer(port, folder);
 		server.Start();
-		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port);
 		GameObject hero = Piece("ehero", Element.HERO);
 		hero.tag = "Player";
 		hero.AddComponent<Rigidbody2D>().isKinematic = true;
@@ -294,7 +294,6 @@ public class EditorTests : Scene
 	[Fact]
 	public void WithNoServerTheNoConnectionPanelShowsAndNoButtonIsMade()
 	{
-		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + FreePort());
 		SaveLevel save = Sharing(new GameObject[8]);
 		Frame();
 		Assert.True(save.noConnection.activeSelf);

@@ -15,7 +15,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj)
 		{
-			SceneManager.destroyed.Add(obj);
+			SceneManager.destroyed.Add((GameObject)obj);
 		}
 
 		public static T Instantiate<T>(T original) where T : Object
