@@ -117,7 +117,7 @@ namespace UnityEngine
 
 		public static Collider2D OverlapPoint(Vector2 point)
 		{
-			return SceneManager.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Collider2D>()).FirstOrDefault(c => c != null && c.enabled
+			return SceneManager.active.Select(o => o.GetComponent<Collider2D>()).FirstOrDefault(c => c != null && c.enabled
 				&& Mathf.Abs(point.x - c.transform.position.x) <= c.size.x * c.transform.localScale.x / 2
 				&& Mathf.Abs(point.y - c.transform.position.y) <= c.size.y * c.transform.localScale.y / 2);
 		}

@@ -34,7 +34,7 @@ namespace UnityEngine
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			List<Object> found = new List<Object>();
-			foreach (GameObject o in SceneManager.objects.Where(o => o.activeInHierarchy))
+			foreach (GameObject o in SceneManager.active)
 				found.AddRange(type == typeof(GameObject) ? new Object[] { o } : o.components.Where(type.IsInstanceOfType));
 			Array typed = Array.CreateInstance(type, found.Count);
 			((ICollection)found).CopyTo(typed, 0);
@@ -98,12 +98,12 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			return SceneManager.objects.FirstOrDefault(o => o.activeInHierarchy && o.name == name);
+			return SceneManager.active.FirstOrDefault(o => o.name == name);
 		}
 
 		public static GameObject FindGameObjectWithTag(string tag)
 		{
-			return SceneManager.objects.FirstOrDefault(o => o.activeInHierarchy && o.tag == tag);
+			return SceneManager.active.FirstOrDefault(o => o.tag == tag);
 		}
 	}
 
