@@ -4,6 +4,7 @@ using System.Xml;
 using System.IO;
 using UnityEngine.UI;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Editor component that writes every object carrying a SaveBeacon to XML and uploads it, lists the
@@ -84,13 +85,13 @@ public class SaveLevel : MonoBehaviour
 					XmlElement tmp = doc.CreateElement ("Hero");
 					
 					XmlAttribute tmppos_x = doc.CreateAttribute ("position_x");
-					// float.ToString uses the current culture, and load() reads the value back
-					// with float.Parse in the same culture.
-					tmppos_x.Value = item.transform.position.x.ToString ();
+					// Numbers are written in the invariant culture, and load() reads them back in
+					// it, so a level reads the same under every locale.
+					tmppos_x.Value = item.transform.position.x.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmppos_x);
 					
 					XmlAttribute tmppos_y = doc.CreateAttribute ("position_y");
-					tmppos_y.Value = item.transform.position.y.ToString ();
+					tmppos_y.Value = item.transform.position.y.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmppos_y);
 
 					docNode.AppendChild (tmp);
@@ -100,23 +101,23 @@ public class SaveLevel : MonoBehaviour
 					XmlElement tmp = doc.CreateElement ("Border");
 					
 					XmlAttribute tmppos_x = doc.CreateAttribute ("position_x");
-					tmppos_x.Value = item.transform.position.x.ToString ();
+					tmppos_x.Value = item.transform.position.x.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmppos_x);
 					
 					XmlAttribute tmppos_y = doc.CreateAttribute ("position_y");
-					tmppos_y.Value = item.transform.position.y.ToString ();
+					tmppos_y.Value = item.transform.position.y.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmppos_y);
 					
 					XmlAttribute tmprot_z = doc.CreateAttribute ("rotation_z");
-					tmprot_z.Value = item.transform.rotation.eulerAngles.z.ToString ();
+					tmprot_z.Value = item.transform.rotation.eulerAngles.z.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmprot_z);
 					
 					XmlAttribute tmpscale_x = doc.CreateAttribute ("scale_x");
-					tmpscale_x.Value = item.transform.localScale.x.ToString ();
+					tmpscale_x.Value = item.transform.localScale.x.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmpscale_x);
 					
 					XmlAttribute tmpscale_y = doc.CreateAttribute ("scale_y");
-					tmpscale_y.Value = item.transform.localScale.y.ToString ();
+					tmpscale_y.Value = item.transform.localScale.y.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmpscale_y);
 					
 					docNode.AppendChild (tmp);
@@ -130,19 +131,19 @@ public class SaveLevel : MonoBehaviour
 					Debug.Log ("AA");
 					
 					XmlAttribute tmppos_x = doc.CreateAttribute ("position_x");
-					tmppos_x.Value = item.transform.position.x.ToString ();
+					tmppos_x.Value = item.transform.position.x.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmppos_x);
 					
 					XmlAttribute tmppos_y = doc.CreateAttribute ("position_y");
-					tmppos_y.Value = item.transform.position.y.ToString ();
+					tmppos_y.Value = item.transform.position.y.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmppos_y);
 					
 					XmlAttribute tmpscale_xy = doc.CreateAttribute ("scale_xy");
-					tmpscale_xy.Value = item.transform.localScale.x.ToString ();
+					tmpscale_xy.Value = item.transform.localScale.x.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmpscale_xy);
 					
 					XmlAttribute tmpvalue = doc.CreateAttribute ("Value");
-					tmpvalue.Value = item.GetComponent<Charge> ().Value.ToString (); ;
+					tmpvalue.Value = item.GetComponent<Charge> ().Value.ToString (CultureInfo.InvariantCulture); ;
 					tmp.SetAttributeNode (tmpvalue);
 
 					XmlAttribute typeOfCharge = doc.CreateAttribute ("Chargeable");
@@ -158,23 +159,23 @@ public class SaveLevel : MonoBehaviour
 					XmlElement tmp = doc.CreateElement ("Mill_rotate");
 					
 					XmlAttribute tmppos_x = doc.CreateAttribute ("position_x");
-					tmppos_x.Value = item.transform.position.x.ToString ();
+					tmppos_x.Value = item.transform.position.x.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmppos_x);
 					
 					XmlAttribute tmppos_y = doc.CreateAttribute ("position_y");
-					tmppos_y.Value = item.transform.position.y.ToString ();
+					tmppos_y.Value = item.transform.position.y.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmppos_y);
 					
 					XmlAttribute tmprot_z = doc.CreateAttribute ("rotation_z");
-					tmprot_z.Value = item.transform.rotation.eulerAngles.z.ToString ();
+					tmprot_z.Value = item.transform.rotation.eulerAngles.z.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmprot_z);
 					
 					XmlAttribute tmpscale_x = doc.CreateAttribute ("scale_x");
-					tmpscale_x.Value = item.transform.localScale.x.ToString ();
+					tmpscale_x.Value = item.transform.localScale.x.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmpscale_x);
 					
 					XmlAttribute tmpscale_y = doc.CreateAttribute ("scale_y");
-					tmpscale_y.Value = item.transform.localScale.y.ToString ();
+					tmpscale_y.Value = item.transform.localScale.y.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmpscale_y);
 					
 					docNode.AppendChild (tmp);	
@@ -184,28 +185,28 @@ public class SaveLevel : MonoBehaviour
 					XmlElement tmp = doc.CreateElement ("Mill_charged");
 					
 					XmlAttribute tmppos_x = doc.CreateAttribute ("position_x");
-					tmppos_x.Value = item.transform.position.x.ToString ();
+					tmppos_x.Value = item.transform.position.x.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmppos_x);
 					
 					XmlAttribute tmppos_y = doc.CreateAttribute ("position_y");
-					tmppos_y.Value = item.transform.position.y.ToString ();
+					tmppos_y.Value = item.transform.position.y.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmppos_y);
 					
 					XmlAttribute tmprot_z = doc.CreateAttribute ("rotation_z");
-					tmprot_z.Value = item.transform.rotation.eulerAngles.z.ToString ();
+					tmprot_z.Value = item.transform.rotation.eulerAngles.z.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmprot_z);
 					
 					XmlAttribute tmpscale_x = doc.CreateAttribute ("scale_x");
-					tmpscale_x.Value = item.transform.localScale.x.ToString ();
+					tmpscale_x.Value = item.transform.localScale.x.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmpscale_x);
 					
 					XmlAttribute tmpscale_y = doc.CreateAttribute ("scale_y");
-					tmpscale_y.Value = item.transform.localScale.y.ToString ();
+					tmpscale_y.Value = item.transform.localScale.y.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmpscale_y);
 					
 					XmlAttribute tmplittle_charge = doc.CreateAttribute ("little_charge");
 					// The mill's small charge is assumed to be its first child.
-					tmplittle_charge.Value = item.transform.GetChild (0).GetComponent<Charge> ().Value.ToString ();
+					tmplittle_charge.Value = item.transform.GetChild (0).GetComponent<Charge> ().Value.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmplittle_charge);
 					
 					docNode.AppendChild (tmp);	
@@ -215,23 +216,23 @@ public class SaveLevel : MonoBehaviour
 					XmlElement tmp = doc.CreateElement ("Bad_platform");
 					
 					XmlAttribute tmppos_x = doc.CreateAttribute ("position_x");
-					tmppos_x.Value = item.transform.position.x.ToString ();
+					tmppos_x.Value = item.transform.position.x.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmppos_x);
 					
 					XmlAttribute tmppos_y = doc.CreateAttribute ("position_y");
-					tmppos_y.Value = item.transform.position.y.ToString ();
+					tmppos_y.Value = item.transform.position.y.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmppos_y);
 					
 					XmlAttribute tmprot_z = doc.CreateAttribute ("rotation_z");
-					tmprot_z.Value = item.transform.rotation.eulerAngles.z.ToString ();
+					tmprot_z.Value = item.transform.rotation.eulerAngles.z.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmprot_z);
 					
 					XmlAttribute tmpscale_x = doc.CreateAttribute ("scale_x");
-					tmpscale_x.Value = item.transform.localScale.x.ToString ();
+					tmpscale_x.Value = item.transform.localScale.x.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmpscale_x);
 					
 					XmlAttribute tmpscale_y = doc.CreateAttribute ("scale_y");
-					tmpscale_y.Value = item.transform.localScale.y.ToString ();
+					tmpscale_y.Value = item.transform.localScale.y.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmpscale_y);
 					
 					docNode.AppendChild (tmp);	
@@ -241,11 +242,11 @@ public class SaveLevel : MonoBehaviour
 					XmlElement tmp = doc.CreateElement ("Collectable");
 					
 					XmlAttribute tmppos_x = doc.CreateAttribute ("position_x");
-					tmppos_x.Value = item.transform.position.x.ToString ();
+					tmppos_x.Value = item.transform.position.x.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmppos_x);
 					
 					XmlAttribute tmppos_y = doc.CreateAttribute ("position_y");
-					tmppos_y.Value = item.transform.position.y.ToString ();
+					tmppos_y.Value = item.transform.position.y.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmppos_y);
 
 					docNode.AppendChild (tmp);	
@@ -255,23 +256,23 @@ public class SaveLevel : MonoBehaviour
 					XmlElement tmp = doc.CreateElement ("Lighting");
 					
 					XmlAttribute tmppos_x = doc.CreateAttribute ("position_x");
-					tmppos_x.Value = item.transform.position.x.ToString ();
+					tmppos_x.Value = item.transform.position.x.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmppos_x);
 					
 					XmlAttribute tmppos_y = doc.CreateAttribute ("position_y");
-					tmppos_y.Value = item.transform.position.y.ToString ();
+					tmppos_y.Value = item.transform.position.y.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmppos_y);
 					
 					XmlAttribute tmprot_z = doc.CreateAttribute ("rotation_z");
-					tmprot_z.Value = item.transform.rotation.eulerAngles.z.ToString ();
+					tmprot_z.Value = item.transform.rotation.eulerAngles.z.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmprot_z);
 					
 					XmlAttribute tmpscale_x = doc.CreateAttribute ("scale_x");
-					tmpscale_x.Value = item.transform.localScale.x.ToString ();
+					tmpscale_x.Value = item.transform.localScale.x.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmpscale_x);
 					
 					XmlAttribute tmpscale_y = doc.CreateAttribute ("scale_y");
-					tmpscale_y.Value = item.transform.localScale.y.ToString ();
+					tmpscale_y.Value = item.transform.localScale.y.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmpscale_y);
 					
 					docNode.AppendChild (tmp);	
@@ -280,9 +281,9 @@ public class SaveLevel : MonoBehaviour
 		}
 		doc.AppendChild (docNode);
 		// The file is written first because Upload reads it back from disk.
-		doc.Save(Application.persistentDataPath + "\\Save.xml");
+		doc.Save(Path.Combine(Application.persistentDataPath, "Save.xml"));
 		// The "done" notice appears as soon as the upload starts, not when it finishes.
-		StartCoroutine(Upload(Application.persistentDataPath + "\\Save.xml"));
+		StartCoroutine(Upload(Path.Combine(Application.persistentDataPath, "Save.xml")));
 		doneS.SetActive (true);
 		timeS = Time.time;
 	}
@@ -313,10 +314,13 @@ public class SaveLevel : MonoBehaviour
 	{
         WWW w = new WWW("http://levels.example/Userlevels/Userlevel" + level + ".xml");
         yield return w;
+        // A failed download leaves the scene as it is.
+        if (!string.IsNullOrEmpty(w.error))
+            yield break;
 
         // The download is written to disk and then loaded by path, so tmpsave.xml is overwritten
         // on every load.
-        File.WriteAllText(Application.persistentDataPath + "\\tmpsave.xml", w.text);
+        File.WriteAllText(Path.Combine(Application.persistentDataPath, "tmpsave.xml"), w.text);
 
 		foreach (GameObject item in FindObjectsOfType(typeof(GameObject)) as GameObject[])
 		{
@@ -334,17 +338,17 @@ public class SaveLevel : MonoBehaviour
         // With no resolver set, the loader does not fetch external DTDs or entities that the
         // downloaded file might name.
         xmlDoc.XmlResolver = null;
-        xmlDoc.Load(Application.persistentDataPath + "\\tmpsave.xml");
+        xmlDoc.Load(Path.Combine(Application.persistentDataPath, "tmpsave.xml"));
 
         XmlNodeList dataList = xmlDoc.GetElementsByTagName("Charge");
         GameObject tmp;
         foreach (XmlNode item in dataList)
         { 
             tmp = Instantiate (Charge);
-			tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value)), float.Parse ((item.Attributes ["position_y"].Value)), 0);
+			tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0);
 			// The z scale is set to 0, so every rebuilt charge is flat on z.
-			tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_xy"].Value)), float.Parse ((item.Attributes ["scale_xy"].Value)), 0);
-			tmp.GetComponent<Charge>().Value = float.Parse((item.Attributes ["Value"].Value));
+			tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_xy"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["scale_xy"].Value), CultureInfo.InvariantCulture), 0);
+			tmp.GetComponent<Charge>().Value = float.Parse((item.Attributes ["Value"].Value), CultureInfo.InvariantCulture);
 			// Any value other than exactly "True" leaves the charge not chargeable.
 			if ((item.Attributes ["Chargeable"].Value) == "True") 
 			{
@@ -359,11 +363,11 @@ public class SaveLevel : MonoBehaviour
         dataList = xmlDoc.GetElementsByTagName("Border"); 
         foreach (XmlNode item in dataList) 
         { 
-				Debug.Log (new Vector3 (float.Parse ((item.Attributes ["position_x"].Value)), float.Parse ((item.Attributes ["position_y"].Value)), 0));
+				Debug.Log (new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0));
                 tmp = Instantiate(Border);
-                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value)), float.Parse ((item.Attributes ["position_y"].Value)), 0);
-                tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_x"].Value)), float.Parse ((item.Attributes ["scale_y"].Value)), 0);
-                tmp.transform.eulerAngles = new Vector3 (0, 0, float.Parse (item.Attributes ["rotation_z"].Value));
+                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0);
+                tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["scale_y"].Value), CultureInfo.InvariantCulture), 0);
+                tmp.transform.eulerAngles = new Vector3 (0, 0, float.Parse (item.Attributes ["rotation_z"].Value, CultureInfo.InvariantCulture));
         }
         
         dataList = xmlDoc.GetElementsByTagName("Hero"); 
@@ -379,54 +383,54 @@ public class SaveLevel : MonoBehaviour
 			{
                 tmp = Instantiate(Hero);
 			}
-            tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value)), float.Parse ((item.Attributes ["position_y"].Value)), 0);
+            tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0);
         }
 
         dataList = xmlDoc.GetElementsByTagName("Mill_rotate");
         foreach (XmlNode item in dataList) 
         {
                 tmp = Instantiate(Mill_Rotate);
-                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value)), float.Parse ((item.Attributes ["position_y"].Value)), 0);
-                tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_x"].Value)), float.Parse ((item.Attributes ["scale_y"].Value)), 0);
-                tmp.transform.eulerAngles = new Vector3 (0, 0, float.Parse (item.Attributes ["rotation_z"].Value));
+                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0);
+                tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["scale_y"].Value), CultureInfo.InvariantCulture), 0);
+                tmp.transform.eulerAngles = new Vector3 (0, 0, float.Parse (item.Attributes ["rotation_z"].Value, CultureInfo.InvariantCulture));
         }
 
         dataList = xmlDoc.GetElementsByTagName("Mill_charged");
         foreach (XmlNode item in dataList) 
         {
                 tmp = Instantiate(Mill_Charged);
-                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value)), float.Parse ((item.Attributes ["position_y"].Value)), 0);
-                tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_x"].Value)), float.Parse ((item.Attributes ["scale_y"].Value)), 0);
-                tmp.transform.eulerAngles = new Vector3 (0, 0, float.Parse (item.Attributes ["rotation_z"].Value));
-                (tmp.transform.GetChild(0).GetComponent<Charge>().Value) = float.Parse(item.Attributes["little_charge"].Value);
+                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0);
+                tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["scale_y"].Value), CultureInfo.InvariantCulture), 0);
+                tmp.transform.eulerAngles = new Vector3 (0, 0, float.Parse (item.Attributes ["rotation_z"].Value, CultureInfo.InvariantCulture));
+                (tmp.transform.GetChild(0).GetComponent<Charge>().Value) = float.Parse(item.Attributes["little_charge"].Value, CultureInfo.InvariantCulture);
             // The hinge's connected anchor is set to the saved world position so the mill turns
             // around the point where it was placed.
-            tmp.gameObject.GetComponent<HingeJoint2D>().connectedAnchor = new Vector2 (float.Parse ((item.Attributes ["position_x"].Value)), float.Parse ((item.Attributes ["position_y"].Value)));
+            tmp.gameObject.GetComponent<HingeJoint2D>().connectedAnchor = new Vector2 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture));
         }
 
         dataList = xmlDoc.GetElementsByTagName("Bad_platform");
         foreach (XmlNode item in dataList) 
         {
                 tmp = Instantiate(Bad_Platform);
-                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value)), float.Parse ((item.Attributes ["position_y"].Value)), 0);
-                tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_x"].Value)), float.Parse ((item.Attributes ["scale_y"].Value)), 0);
-                tmp.transform.eulerAngles = new Vector3 (0, 0, float.Parse (item.Attributes ["rotation_z"].Value));
+                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0);
+                tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["scale_y"].Value), CultureInfo.InvariantCulture), 0);
+                tmp.transform.eulerAngles = new Vector3 (0, 0, float.Parse (item.Attributes ["rotation_z"].Value, CultureInfo.InvariantCulture));
         }
 
         dataList = xmlDoc.GetElementsByTagName("Collectable");
         foreach (XmlNode item in dataList) 
         {
                 tmp = Instantiate(Collectable);
-                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value)), float.Parse ((item.Attributes ["position_y"].Value)), 0);
+                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0);
         }
 
         dataList = xmlDoc.GetElementsByTagName("Lighting");
         foreach (XmlNode item in dataList) 
         {
                 tmp = Instantiate(Lighting);
-                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value)), float.Parse ((item.Attributes ["position_y"].Value)), 0);
-                tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_x"].Value)), float.Parse ((item.Attributes ["scale_y"].Value)), 0);
-                tmp.transform.eulerAngles = new Vector3 (0, 0, float.Parse (item.Attributes ["rotation_z"].Value));
+                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0);
+                tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["scale_y"].Value), CultureInfo.InvariantCulture), 0);
+                tmp.transform.eulerAngles = new Vector3 (0, 0, float.Parse (item.Attributes ["rotation_z"].Value, CultureInfo.InvariantCulture));
 		}
 		listTable.gameObject.SetActive (false);
     }

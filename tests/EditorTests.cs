@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -266,6 +267,7 @@ public class EditorTests : Scene
 		Assert.False(save.listTable.activeSelf || save.noConnection.activeSelf);
 		Assert.Equal(0, save.contentPanel.childCount);
 		string saved = Snapshot();
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 		save.SaveProcess();
 		Assert.True(save.doneS.activeSelf);
 		Frame(2);
@@ -283,6 +285,7 @@ public class EditorTests : Scene
 		SampleButton listed = again.contentPanel.GetChild(0).GetComponent<SampleButton>();
 		Assert.Equal("1", listed.nomberLabel.text);
 		again.listTable.SetActive(true);
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		listed.button.onClick.Invoke();
 		Frame(2);
 		server.Stop();
@@ -298,6 +301,10 @@ public class EditorTests : Scene
 		Frame();
 		Assert.True(save.noConnection.activeSelf);
 		Assert.Equal(0, save.contentPanel.childCount);
+		Piece("eborder", Element.BORDER);
+		save.SomethingToDo("1");
+		Frame(2);
+		Assert.NotNull(GameObject.Find("eborder"));
 		UploadButton upload = Add<UploadButton>("Upload");
 		upload.Panel = new GameObject("Panel");
 		upload.Panel.SetActive(false);

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's WWW and WWWForm: each request is a real HTTP request, made at
-// once, through the standard proxy setting; its text is "" when no server answers. Not the engine.
+// once, through the standard proxy setting; its text is "" and its error set when no server
+// answers or the server answers with an error status. Not the engine.
 using System;
 using System.Net.Http;
 
@@ -18,6 +19,7 @@ namespace UnityEngine
 	public class WWW
 	{
 		public string text = "";
+		public string error;
 
 		public WWW(string url) : this(url, null)
 		{
@@ -32,10 +34,13 @@ namespace UnityEngine
 					HttpResponseMessage response = form == null ? client.GetAsync(url).Result : client.PostAsync(url, form.content).Result;
 					if (response.IsSuccessStatusCode)
 						text = response.Content.ReadAsStringAsync().Result;
+					else
+						error = (int)response.StatusCode + " " + response.ReasonPhrase;
 				}
 			}
-			catch (Exception)
+			catch (Exception e)
 			{
+				error = e.Message;
 			}
 		}
 	}
