@@ -9,8 +9,8 @@ public class ButtonLevel28 : MonoBehaviour {
 		}
 	}
 	
-	bool a2,a3,a4,
-	k2,k3,k4;
+	bool due2,due3,due4,
+	played2,played3,played4;
 	Transform c2,c3,c4;
 	void Start () {
 		
@@ -19,36 +19,36 @@ public class ButtonLevel28 : MonoBehaviour {
 		c4=transform.GetChild(3);
 		// Children 1 to 3 start a quarter clip length apart. A 2 s clip gives starts after 0.5, 1
 		// and 1.5 s.
-		l=c2.GetComponent<Animation>()["GameButtom1"].length/4;
+		quarterLength=c2.GetComponent<Animation>()["GameButtom1"].length/4;
 	}
 	
-	float l;
+	float quarterLength;
 	
 	// Update is called once per frame
 	void Update () {
-		if (Time.timeSinceLevelLoad>l) {
-			a2=true;
+		if (Time.timeSinceLevelLoad>quarterLength) {
+			due2=true;
 		}
-		if (Time.timeSinceLevelLoad>l*2) {
-			a3=true;
+		if (Time.timeSinceLevelLoad>quarterLength*2) {
+			due3=true;
 		}
-		if (Time.timeSinceLevelLoad>l*3) {
-			a4=true;
+		if (Time.timeSinceLevelLoad>quarterLength*3) {
+			due4=true;
 		}
-		if (a2&&!k2) {
+		if (due2&&!played2) {
 			c2.GetComponent<Animation>()["GameButtom1"].speed=1;
 			c2.GetComponent<Animation>().Play();
-			k2=true;
+			played2=true;
 		}
-		if (a3&&!k3) {
+		if (due3&&!played3) {
 			c3.GetComponent<Animation>()["GameButtom1"].speed=1;
 			c3.GetComponent<Animation>().Play();
-			k3=true;
+			played3=true;
 		}
-		if (a4&&!k4) {
+		if (due4&&!played4) {
 			c4.GetComponent<Animation>()["GameButtom1"].speed=1;
 			c4.GetComponent<Animation>().Play();
-			k4=true;
+			played4=true;
 		}
 	}
 }

@@ -24,16 +24,15 @@ public class LevelButton : MonoBehaviour {
 	{
 		// Example: x = 6 gives alpha (10 - 6) / 8 = 0.5.
 		float currentdist = 10-Mathf.Abs(transform.position.x);
-		float wid = currentdist / 8; 
-		alfa = new Color(1,1,1, wid);
+		alfa = new Color(1,1,1, currentdist / 8);
 				GetComponent<SpriteRenderer> ().color = alfa;
 		transform.GetChild (2).GetComponent<SpriteRenderer> ().color = alfa;
 		transform.GetChild (1).GetComponent<SpriteRenderer> ().color = alfa;
 		transform.GetChild (0).GetComponent<SpriteRenderer> ().color = alfa;
 		transform.GetChild (3).GetComponent<SpriteRenderer> ().color = alfa;
 
-		float currentdist2 = 3-Mathf.Abs(transform.position.x)/6;
-		if(currentdist2>-1.0f)
-		transform.localScale = new Vector2 (currentdist2,currentdist2);
+		float scale = 3-Mathf.Abs(transform.position.x)/6;
+		if(scale>-1.0f)
+		transform.localScale = new Vector2 (scale,scale);
 	}
 }

@@ -463,9 +463,9 @@ public class SaveLevel : MonoBehaviour
     /// <summary>
     /// The text passed in becomes the number in the download URL, "Userlevel" + text + ".xml".
     /// </summary>
-    public void SomethingToDo(string ok)
+    public void SomethingToDo(string number)
     {
-        level = ok;
+        level = number;
         StartCoroutine(load());
     }
 }

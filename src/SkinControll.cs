@@ -29,23 +29,23 @@ public class SkinControll : MonoBehaviour {
 	float LastPlay;
 	
 	/// <summary>
-	/// nap is the playback speed of the shared hide clips: 1 hides the parts, -1 plays the clips
+	/// speed is the playback speed of the shared hide clips: 1 hides the parts, -1 plays the clips
 	/// backward to show them again.
 	/// </summary>
-	void hide(int nap){
+	void hide(int speed){
 		// A clip played backward has to start at its end; from time 0 it would finish at once.
-		if (nap<0) {
+		if (speed<0) {
 			haloC.transform.GetComponent<Animation>()["HaloCHide"].time=haloC.transform.GetComponent<Animation>()["HaloCHide"].length;
 			mainC.transform.GetComponent<Animation>()["mainCHide"].time=mainC.transform.GetComponent<Animation>()["mainCHide"].length;
 			gradC.transform.GetComponent<Animation>()["GradCHide"].time=gradC.transform.GetComponent<Animation>()["GradCHide"].length;
 		}
-		gradC.transform.GetComponent<Animation>()["GradCHide"].speed=nap;
+		gradC.transform.GetComponent<Animation>()["GradCHide"].speed=speed;
 		gradC.transform.GetComponent<Animation>().Play("GradCHide");
 		
-		haloC.transform.GetComponent<Animation>()["HaloCHide"].speed=nap;
+		haloC.transform.GetComponent<Animation>()["HaloCHide"].speed=speed;
 		haloC.transform.GetComponent<Animation>().Play("HaloCHide");
 		
-		mainC.transform.GetComponent<Animation>()["mainCHide"].speed=nap;
+		mainC.transform.GetComponent<Animation>()["mainCHide"].speed=speed;
 		mainC.transform.GetComponent<Animation>().Play("mainCHide");
 	}
 	

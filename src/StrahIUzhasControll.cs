@@ -11,9 +11,9 @@ float Timer;
 
 
     /// <summary>
-    /// k is true while the overlay is hidden, so each direction starts only once.
+    /// isHidden is true while the overlay is hidden, so each direction starts only once.
     /// </summary>
-    bool k=true;
+    bool isHidden=true;
 
     public void intoPause(){
         gameObject.GetComponent<SpriteRenderer>().enabled=true;
@@ -29,22 +29,22 @@ float Timer;
 	
 	void Update () {
 
-		if (!forbut.rendr&&k) {
+		if (!forbut.rendr&&isHidden) {
             gameObject.GetComponent<SpriteRenderer>().enabled=true;
             GetComponent<Animation>()["StrahIUzhasPause"].speed=3;
 			GetComponent<Animation>().Play();
-			k=false;
+			isHidden=false;
 		}
         else if (forbut.rendr){
             // Reverses only after the overlay was shown; without this the clip would replay every
             // frame.
-            if (!k){
+            if (!isHidden){
                 Timer = Time.time;
                 GetComponent<Animation>()["StrahIUzhasPause"].speed=-3;
                 GetComponent<Animation>()["StrahIUzhasPause"].time=GetComponent<Animation>()["StrahIUzhasPause"].length;
                 GetComponent<Animation>().Play();
             }
-            k=true;
+            isHidden=true;
         }
 	}	
 }

@@ -11,11 +11,11 @@ public class StrahIUzhasControll2 : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// f marks the first frame of a transition so the fade starts only once.
+	/// isFirstFrame marks the first frame of a transition so the fade starts only once.
 	/// </summary>
-	bool f = true;
+	bool isFirstFrame = true;
 	
-	bool k;
+	bool isWaking;
 	
 	/// <summary>
 	/// Static, so the flags outlive a scene load; each handler clears its own flag before loading,
@@ -34,7 +34,7 @@ public class StrahIUzhasControll2 : MonoBehaviour {
 		GetComponent<Animation>()["StrahIUzhasWake"].speed=1;
 		GetComponent<Animation>()["StrahIUzhasWake"].time = 0;
 		GetComponent<Animation>().Play();
-		k=true;
+		isWaking=true;
 	}
 
 	public void ToMenu(){
@@ -59,11 +59,11 @@ public class StrahIUzhasControll2 : MonoBehaviour {
 	}
 	
 	void Update () {
-		if (k&&Time.time-Timer>1) {
-			k=false;
+		if (isWaking&&Time.time-Timer>1) {
+			isWaking=false;
 		}
 		if (isRestart) {
-			if (f) {
+			if (isFirstFrame) {
 				Timer = Time.time;
 				gameObject.GetComponent<SpriteRenderer>().enabled=true;
                 // Scenes whose names start with 'L' fade out first; any other scene reloads at
@@ -75,7 +75,7 @@ public class StrahIUzhasControll2 : MonoBehaviour {
 					isRestart=false;
 					Application.LoadLevel(Application.loadedLevel);}
 			}
-			f=false;
+			isFirstFrame=false;
 			if (Time.time-Timer>1f) {
 				energy.ochki=0;
 				isRestart=false;
@@ -83,7 +83,7 @@ public class StrahIUzhasControll2 : MonoBehaviour {
 			}
 		}
 		if (isQuit) {
-			if (f) {
+			if (isFirstFrame) {
 				Timer = Time.time;
 				gameObject.GetComponent<SpriteRenderer>().enabled=true;
 				// Scenes whose names start with 'l' or 'T' fade out first; any other scene goes
@@ -96,7 +96,7 @@ public class StrahIUzhasControll2 : MonoBehaviour {
 					Application.LoadLevel("Menu 1");
 					forbut.rendr=true;}
 			}
-			f=false;
+			isFirstFrame=false;
 			if (Time.time-Timer>1f) {
 				energy.ochki=0;
 				isQuit=false;
@@ -105,7 +105,7 @@ public class StrahIUzhasControll2 : MonoBehaviour {
 			}
 		}
 		if (isToLevels) {
-			if (f) {
+			if (isFirstFrame) {
 				if (GameObject.Find("Pause")!=null)
 				{GameObject.Find("Pause").GetComponent<forbut>().aplay=false;}
 				Timer = Time.time;
@@ -113,7 +113,7 @@ public class StrahIUzhasControll2 : MonoBehaviour {
 				intoDarknes();
 			}
 			
-			f=false;
+			isFirstFrame=false;
 			
 			if (Time.time-Timer>1f) {
 				energy.ochki=0;
@@ -125,30 +125,30 @@ public class StrahIUzhasControll2 : MonoBehaviour {
 			}	
 		}	
 		if (isNextLevel) {
-			if (f) {
+			if (isFirstFrame) {
 				Timer = Time.time;
 				gameObject.GetComponent<SpriteRenderer>().enabled=true;
 				intoDarknes();
 			}
 			
-			f=false;
+			isFirstFrame=false;
 			
 			if (Time.time-Timer>1f) {
 				energy.ochki=0;
-				string name  = Application.loadedLevelName;
-				int i;
+				string levelName = Application.loadedLevelName;
+				int number;
 				// Reads the number after the five-letter prefix: "Level7" gives 7, "Level12" gives
 				// 12, "Level105" gives 105. It then loads "Level" plus one, for example Level13.
-				if (name.Length==6)
-					i=System.Convert.ToInt32(name[5].ToString());
-				else if (name.Length==7)
-					i=System.Convert.ToInt32(name[5].ToString()+name[6].ToString());
+				if (levelName.Length==6)
+					number=System.Convert.ToInt32(levelName[5].ToString());
+				else if (levelName.Length==7)
+					number=System.Convert.ToInt32(levelName[5].ToString()+levelName[6].ToString());
 				else
-					i=System.Convert.ToInt32(name[5].ToString()+name[6].ToString()+name[7].ToString());
-				i++;
-				name="Level"+System.Convert.ToString(i);
+					number=System.Convert.ToInt32(levelName[5].ToString()+levelName[6].ToString()+levelName[7].ToString());
+				number++;
+				levelName="Level"+System.Convert.ToString(number);
 				isNextLevel=false;
-				Application.LoadLevel(name);
+				Application.LoadLevel(levelName);
 			}	
 		}	
 	}

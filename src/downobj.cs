@@ -11,10 +11,10 @@ public class downobj : MonoBehaviour {
 	/// <summary>
 	/// Set on release and cleared by obj_menu in its next edit-mode Update.
 	/// </summary>
-	public static bool kostilone = false;
+	public static bool isPressed = false;
 	 
 	void OnMouseUp() {
-		kostilone = true;
+		isPressed = true;
 	}
 
 	// Update is called once per frame

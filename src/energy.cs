@@ -7,17 +7,17 @@ public class energy : MonoBehaviour {
 
 
 	/// <summary>
-	/// k limits each pickup to one point, even if the hero enters again.
+	/// isAvailable limits each pickup to one point, even if the hero enters again.
 	/// </summary>
-	bool k = true;
+	bool isAvailable = true;
 
 	
 	void OnTriggerEnter2D (Collider2D other) {
-		if (other.gameObject.name=="hero"&&k) {
+		if (other.gameObject.name=="hero"&&isAvailable) {
 			GetComponent<Animation>()["energy"].speed=1;
 			GetComponent<Animation>().Play();
 		ochki++;
-		k=false;
+		isAvailable=false;
 		}
 	}
 }

@@ -67,7 +67,7 @@ public class obj_menu : MonoBehaviour {
     }
 
 		if (!isPlaying) {
-						if (upobj.kostilone) {
+						if (upobj.isPressed) {
 							// Each scroll moves the first n slots 2.5 units, plus 2.5 more if they
 							// land between 3 and 6 or between -6 and -3. n must be 1 to 8.
 							if(obj[n-1].transform.position.y < -3){
@@ -83,10 +83,10 @@ public class obj_menu : MonoBehaviour {
 							}
 							// Cleared even when no scroll happened, so a press at the end of the
 							// list does nothing.
-							upobj.kostilone = false;
+							upobj.isPressed = false;
 						}
 
-						if (downobj.kostilone) {
+						if (downobj.isPressed) {
 							if(obj[0].transform.position.y > 3){
 								for(int i=0;i<n;i++){
 									targets[i] = targets[i] - 2.5f;
@@ -98,7 +98,7 @@ public class obj_menu : MonoBehaviour {
 									}
 								}
 							}
-							downobj.kostilone = false;
+							downobj.isPressed = false;
 						}
 		}
 	}

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class tutorialHandAnimation : MonoBehaviour {
 
-    float timeV;
-    bool done = true;
+    float startTime;
+    bool waiting = true;
     void Start()
     {
-        timeV = Time.time;
+        startTime = Time.time;
 
 
         if (Application.loadedLevelName == "level3")
@@ -23,14 +23,14 @@ public class tutorialHandAnimation : MonoBehaviour {
     {
         if (Application.loadedLevelName=="level2")
         {
-            // On level2 the hint waits 3 s after Start, and done limits it to one play.
-            if (Time.time - timeV>3 && done)
+            // On level2 the hint waits 3 s after Start, and waiting limits it to one play.
+            if (Time.time - startTime>3 && waiting)
             {
                 if (!ChargeValueChanger.orient)
                     GetComponent<Animation>().Play("verticalTutorial");
                 else
                     GetComponent<Animation>().Play("tutorial");
-                done = false;
+                waiting = false;
             }
         }
     }

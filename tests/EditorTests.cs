@@ -44,13 +44,13 @@ public class EditorTests : Scene
 		Assert.Equal(-4f, items[3].GetComponent<SpriteRenderer>().color.a, 3);
 		Release(Add<downobj>("Down"));
 		Frame();
-		Assert.False(downobj.kostilone);
+		Assert.False(downobj.isPressed);
 		Assert.Equal(slots, menu.targets);
 		Release(Add<upobj>("Up"));
 		Frame(100);
 		Assert.Equal(new[] { 7.5f, 2.5f, 0, -2.5f, -7.5f, -10, -12.5f, -15 }, menu.targets);
 		Assert.Equal(2.5f, items[1].transform.position.y, 3);
-		downobj.kostilone = true;
+		downobj.isPressed = true;
 		Frame();
 		Assert.Equal(slots, menu.targets);
 		Press(items[2]);
