@@ -11,7 +11,7 @@ public class Charge : MonoBehaviour {
 	void FixedUpdate () {
 		GameObject hero = GameObject.FindGameObjectWithTag ("Player");
 		if (hero != null) {
-			Vector2 away = (Vector2)(hero.transform.position - transform.position);
+			Vector2 away = hero.transform.position - transform.position;
 			hero.GetComponent<Rigidbody2D> ().AddForce (away.normalized * (Value / away.sqrMagnitude));
 		}
 	}

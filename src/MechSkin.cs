@@ -15,7 +15,7 @@ public class MechSkin : MonoBehaviour {
 	void Update () {
 		float val = 0.5f;
 		for (int i=1;i<7;i++) {
-			transforms[i].transform.RotateAround(transform.position,transform.forward,val);
+			transforms[i].RotateAround(transform.position,transform.forward,val);
 			// Each child turns the opposite way and 10% faster than the one before: 0.5, -0.55,
 			// 0.605 degrees per frame.
 			val*=-1.1f;

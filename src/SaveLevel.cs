@@ -37,7 +37,7 @@ public class SaveLevel : MonoBehaviour
     {
 		// The level list stays hidden until a level is picked, and load() hides it again once the
 		// level is rebuilt.
-		listTable.gameObject.SetActive (false);
+		listTable.SetActive (false);
         //takes the number of file to count our limit number of button we want
         WWW ReadFile = new WWW("http://levels.example/Userlevels/Files.php");
         yield return ReadFile;
@@ -51,7 +51,7 @@ public class SaveLevel : MonoBehaviour
 			// shows only while it is still zero; PopulateList then creates no buttons.
 			if (levelcount == 0) 
 			{
-				noConnection.gameObject.SetActive (true);
+				noConnection.SetActive (true);
 			}
         }
         PopulateList();
@@ -143,13 +143,13 @@ public class SaveLevel : MonoBehaviour
 					tmp.SetAttributeNode (tmpscale_xy);
 					
 					XmlAttribute tmpvalue = doc.CreateAttribute ("Value");
-					tmpvalue.Value = item.GetComponent<Charge> ().Value.ToString (CultureInfo.InvariantCulture); ;
+					tmpvalue.Value = item.GetComponent<Charge> ().Value.ToString (CultureInfo.InvariantCulture);
 					tmp.SetAttributeNode (tmpvalue);
 
 					XmlAttribute typeOfCharge = doc.CreateAttribute ("Chargeable");
 					// bool.ToString writes "True" or "False"; load() compares against the exact
 					// string "True".
-					typeOfCharge.Value = item.GetComponent<ChargeValueChanger> ().chargeble.ToString (); ;
+					typeOfCharge.Value = item.GetComponent<ChargeValueChanger> ().chargeble.ToString ();
 					tmp.SetAttributeNode (typeOfCharge);
 					
 					docNode.AppendChild (tmp);
@@ -345,12 +345,12 @@ public class SaveLevel : MonoBehaviour
         foreach (XmlNode item in dataList)
         { 
             tmp = Instantiate (Charge);
-			tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0);
+			tmp.transform.position = new Vector3 (float.Parse (item.Attributes ["position_x"].Value, CultureInfo.InvariantCulture), float.Parse (item.Attributes ["position_y"].Value, CultureInfo.InvariantCulture), 0);
 			// The z scale is set to 0, so every rebuilt charge is flat on z.
-			tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_xy"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["scale_xy"].Value), CultureInfo.InvariantCulture), 0);
-			tmp.GetComponent<Charge>().Value = float.Parse((item.Attributes ["Value"].Value), CultureInfo.InvariantCulture);
+			tmp.transform.localScale = new Vector3 (float.Parse (item.Attributes ["scale_xy"].Value, CultureInfo.InvariantCulture), float.Parse (item.Attributes ["scale_xy"].Value, CultureInfo.InvariantCulture), 0);
+			tmp.GetComponent<Charge>().Value = float.Parse(item.Attributes ["Value"].Value, CultureInfo.InvariantCulture);
 			// Any value other than exactly "True" leaves the charge not chargeable.
-			if ((item.Attributes ["Chargeable"].Value) == "True") 
+			if (item.Attributes ["Chargeable"].Value == "True") 
 			{
 				tmp.GetComponent<ChargeValueChanger> ().chargeble = true;
 			} 
@@ -363,10 +363,10 @@ public class SaveLevel : MonoBehaviour
         dataList = xmlDoc.GetElementsByTagName("Border"); 
         foreach (XmlNode item in dataList) 
         { 
-				Debug.Log (new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0));
+				Debug.Log (new Vector3 (float.Parse (item.Attributes ["position_x"].Value, CultureInfo.InvariantCulture), float.Parse (item.Attributes ["position_y"].Value, CultureInfo.InvariantCulture), 0));
                 tmp = Instantiate(Border);
-                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0);
-                tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["scale_y"].Value), CultureInfo.InvariantCulture), 0);
+                tmp.transform.position = new Vector3 (float.Parse (item.Attributes ["position_x"].Value, CultureInfo.InvariantCulture), float.Parse (item.Attributes ["position_y"].Value, CultureInfo.InvariantCulture), 0);
+                tmp.transform.localScale = new Vector3 (float.Parse (item.Attributes ["scale_x"].Value, CultureInfo.InvariantCulture), float.Parse (item.Attributes ["scale_y"].Value, CultureInfo.InvariantCulture), 0);
                 tmp.transform.eulerAngles = new Vector3 (0, 0, float.Parse (item.Attributes ["rotation_z"].Value, CultureInfo.InvariantCulture));
         }
         
@@ -383,15 +383,15 @@ public class SaveLevel : MonoBehaviour
 			{
                 tmp = Instantiate(Hero);
 			}
-            tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0);
+            tmp.transform.position = new Vector3 (float.Parse (item.Attributes ["position_x"].Value, CultureInfo.InvariantCulture), float.Parse (item.Attributes ["position_y"].Value, CultureInfo.InvariantCulture), 0);
         }
 
         dataList = xmlDoc.GetElementsByTagName("Mill_rotate");
         foreach (XmlNode item in dataList) 
         {
                 tmp = Instantiate(Mill_Rotate);
-                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0);
-                tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["scale_y"].Value), CultureInfo.InvariantCulture), 0);
+                tmp.transform.position = new Vector3 (float.Parse (item.Attributes ["position_x"].Value, CultureInfo.InvariantCulture), float.Parse (item.Attributes ["position_y"].Value, CultureInfo.InvariantCulture), 0);
+                tmp.transform.localScale = new Vector3 (float.Parse (item.Attributes ["scale_x"].Value, CultureInfo.InvariantCulture), float.Parse (item.Attributes ["scale_y"].Value, CultureInfo.InvariantCulture), 0);
                 tmp.transform.eulerAngles = new Vector3 (0, 0, float.Parse (item.Attributes ["rotation_z"].Value, CultureInfo.InvariantCulture));
         }
 
@@ -399,21 +399,21 @@ public class SaveLevel : MonoBehaviour
         foreach (XmlNode item in dataList) 
         {
                 tmp = Instantiate(Mill_Charged);
-                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0);
-                tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["scale_y"].Value), CultureInfo.InvariantCulture), 0);
+                tmp.transform.position = new Vector3 (float.Parse (item.Attributes ["position_x"].Value, CultureInfo.InvariantCulture), float.Parse (item.Attributes ["position_y"].Value, CultureInfo.InvariantCulture), 0);
+                tmp.transform.localScale = new Vector3 (float.Parse (item.Attributes ["scale_x"].Value, CultureInfo.InvariantCulture), float.Parse (item.Attributes ["scale_y"].Value, CultureInfo.InvariantCulture), 0);
                 tmp.transform.eulerAngles = new Vector3 (0, 0, float.Parse (item.Attributes ["rotation_z"].Value, CultureInfo.InvariantCulture));
-                (tmp.transform.GetChild(0).GetComponent<Charge>().Value) = float.Parse(item.Attributes["little_charge"].Value, CultureInfo.InvariantCulture);
+                tmp.transform.GetChild(0).GetComponent<Charge>().Value = float.Parse(item.Attributes["little_charge"].Value, CultureInfo.InvariantCulture);
             // The hinge's connected anchor is set to the saved world position so the mill turns
             // around the point where it was placed.
-            tmp.gameObject.GetComponent<HingeJoint2D>().connectedAnchor = new Vector2 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture));
+            tmp.GetComponent<HingeJoint2D>().connectedAnchor = new Vector2 (float.Parse (item.Attributes ["position_x"].Value, CultureInfo.InvariantCulture), float.Parse (item.Attributes ["position_y"].Value, CultureInfo.InvariantCulture));
         }
 
         dataList = xmlDoc.GetElementsByTagName("Bad_platform");
         foreach (XmlNode item in dataList) 
         {
                 tmp = Instantiate(Bad_Platform);
-                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0);
-                tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["scale_y"].Value), CultureInfo.InvariantCulture), 0);
+                tmp.transform.position = new Vector3 (float.Parse (item.Attributes ["position_x"].Value, CultureInfo.InvariantCulture), float.Parse (item.Attributes ["position_y"].Value, CultureInfo.InvariantCulture), 0);
+                tmp.transform.localScale = new Vector3 (float.Parse (item.Attributes ["scale_x"].Value, CultureInfo.InvariantCulture), float.Parse (item.Attributes ["scale_y"].Value, CultureInfo.InvariantCulture), 0);
                 tmp.transform.eulerAngles = new Vector3 (0, 0, float.Parse (item.Attributes ["rotation_z"].Value, CultureInfo.InvariantCulture));
         }
 
@@ -421,18 +421,18 @@ public class SaveLevel : MonoBehaviour
         foreach (XmlNode item in dataList) 
         {
                 tmp = Instantiate(Collectable);
-                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0);
+                tmp.transform.position = new Vector3 (float.Parse (item.Attributes ["position_x"].Value, CultureInfo.InvariantCulture), float.Parse (item.Attributes ["position_y"].Value, CultureInfo.InvariantCulture), 0);
         }
 
         dataList = xmlDoc.GetElementsByTagName("Lighting");
         foreach (XmlNode item in dataList) 
         {
                 tmp = Instantiate(Lighting);
-                tmp.transform.position = new Vector3 (float.Parse ((item.Attributes ["position_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["position_y"].Value), CultureInfo.InvariantCulture), 0);
-                tmp.transform.localScale = new Vector3 (float.Parse ((item.Attributes ["scale_x"].Value), CultureInfo.InvariantCulture), float.Parse ((item.Attributes ["scale_y"].Value), CultureInfo.InvariantCulture), 0);
+                tmp.transform.position = new Vector3 (float.Parse (item.Attributes ["position_x"].Value, CultureInfo.InvariantCulture), float.Parse (item.Attributes ["position_y"].Value, CultureInfo.InvariantCulture), 0);
+                tmp.transform.localScale = new Vector3 (float.Parse (item.Attributes ["scale_x"].Value, CultureInfo.InvariantCulture), float.Parse (item.Attributes ["scale_y"].Value, CultureInfo.InvariantCulture), 0);
                 tmp.transform.eulerAngles = new Vector3 (0, 0, float.Parse (item.Attributes ["rotation_z"].Value, CultureInfo.InvariantCulture));
 		}
-		listTable.gameObject.SetActive (false);
+		listTable.SetActive (false);
     }
 
     /// <summary>
@@ -443,7 +443,7 @@ public class SaveLevel : MonoBehaviour
         //this is the function to create the list of button which represent the list of level
         for (int i = 0; i < levelcount; ++i)
         {
-            GameObject newButton = Instantiate(sampleButton) as GameObject;//to instantiate the button
+            GameObject newButton = Instantiate(sampleButton);//to instantiate the button
             SampleButton button = newButton.GetComponent<SampleButton>();
             //because we cannot call the file number on the prefab we need that to modify it
             nomberlvl = nomberlvl + 1;

@@ -37,14 +37,13 @@ public class TranformatioN : MonoBehaviour {
 	void OnGUI () {
 		// The hero never gets scale or rotate handles.
 		if (name != "ehero(Clone)" && gameObject == obj_menu.target && !obj_menu.isPlaying) {
-						Vector2 pos = (Vector2)transform.position;
-						Vector2 pos2 = (Vector2)Camera.main.WorldToScreenPoint ((Vector3)pos);
+						Vector2 screenPos = Camera.main.WorldToScreenPoint (transform.position);
 						// GUI y grows downward, so the screen y is flipped.
-						pos2 = new Vector2 (pos2.x, ((pos2.y) * -1) + Screen.height);
+						screenPos = new Vector2 (screenPos.x, Screen.height - screenPos.y);
 
 						// Handles are two units square, one unit off centre, with scale on the
 						// left and rotation on the right.
-						if (GUI.RepeatButton (new Rect (pos2.x - verticalUnit * 3, pos2.y - verticalUnit * 3, verticalUnit * 2, verticalUnit * 2), string.Empty, imageScalePlus)) {
+						if (GUI.RepeatButton (new Rect (screenPos.x - verticalUnit * 3, screenPos.y - verticalUnit * 3, verticalUnit * 2, verticalUnit * 2), string.Empty, imageScalePlus)) {
 								// Platforms scale along x only and their y scale is reset to 1.
 								// Each held GUI event changes the size by 1%.
 								if (name == "PlatformEdit(Clone)") {
@@ -55,7 +54,7 @@ public class TranformatioN : MonoBehaviour {
 						}
 			
 			
-						if (GUI.RepeatButton (new Rect (pos2.x - verticalUnit * 3, pos2.y + verticalUnit, verticalUnit * 2, verticalUnit * 2), string.Empty, imageScaleMinus)) {
+						if (GUI.RepeatButton (new Rect (screenPos.x - verticalUnit * 3, screenPos.y + verticalUnit, verticalUnit * 2, verticalUnit * 2), string.Empty, imageScaleMinus)) {
 								if (name == "PlatformEdit(Clone)") {
 										transform.localScale = new Vector2 (transform.localScale.x * 0.99f, 1);
 								} else {
@@ -63,13 +62,13 @@ public class TranformatioN : MonoBehaviour {
 								}
 						}
 
-						if (GUI.RepeatButton (new Rect (pos2.x + verticalUnit, pos2.y - verticalUnit * 3, verticalUnit * 2, verticalUnit * 2), string.Empty, imageRotationPlus)) {
+						if (GUI.RepeatButton (new Rect (screenPos.x + verticalUnit, screenPos.y - verticalUnit * 3, verticalUnit * 2, verticalUnit * 2), string.Empty, imageRotationPlus)) {
 								
 								// Three degrees per GUI event while held.
 								transform.Rotate (new Vector3 (0, 0, 1), 3);
 								
 						}  
-						if (GUI.RepeatButton (new Rect (pos2.x + verticalUnit, pos2.y + verticalUnit, verticalUnit * 2, verticalUnit * 2), string.Empty, imageRotationMinus)) {
+						if (GUI.RepeatButton (new Rect (screenPos.x + verticalUnit, screenPos.y + verticalUnit, verticalUnit * 2, verticalUnit * 2), string.Empty, imageRotationMinus)) {
 								
 								transform.Rotate (new Vector3 (0, 0, 1), -3);
 								
@@ -79,8 +78,8 @@ public class TranformatioN : MonoBehaviour {
 	void Start () {
 		// Five percent of screen height, for example 54 px on a 1080 px screen.
 		verticalUnit = Screen.height * 0.05f;
-		AnchorP = (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
-		AnchorO = (Vector2)transform.position;
+		AnchorP = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+		AnchorO = transform.position;
 	}
 	
 	void Update () {
@@ -91,12 +90,12 @@ public class TranformatioN : MonoBehaviour {
 					if(myTouches[t].fingerId == fingernum){
 						// Adding AnchorO - AnchorP keeps the grab offset, so the piece does not
 						// snap its centre to the finger.
-						transform.position = (Vector3)((Vector2)Camera.main.ScreenToWorldPoint (myTouches[t].position) + AnchorO - AnchorP);
+						transform.position = (Vector2)Camera.main.ScreenToWorldPoint (myTouches[t].position) + AnchorO - AnchorP;
 					}
 				}
 			}
 			else{
-				transform.position = (Vector3)((Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition) + AnchorO - AnchorP);
+				transform.position = (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition) + AnchorO - AnchorP;
 			}
 			}
 				}
@@ -118,7 +117,7 @@ public class TranformatioN : MonoBehaviour {
 		}
 		if( name == "eround(Clone)" || name == "eroundWithSmall(Clone)"){
 			// Moves the hinge's connected anchor to follow the piece's current position.
-			GetComponent<HingeJoint2D>().connectedAnchor = (Vector2)transform.position;}
+			GetComponent<HingeJoint2D>().connectedAnchor = transform.position;}
 		
 		if(Application.platform == RuntimePlatform.Android){
 			// Cached for the drag step at the top of the next Update, which runs only after a
@@ -130,8 +129,8 @@ public class TranformatioN : MonoBehaviour {
 					isChoosen = true;
 					
 					fingernum = myTouches[i].fingerId;
-					AnchorP = (Vector2)Camera.main.ScreenToWorldPoint (myTouches[i].position);
-				AnchorO = (Vector2)transform.position;
+					AnchorP = Camera.main.ScreenToWorldPoint (myTouches[i].position);
+				AnchorO = transform.position;
 					}
 				}
 				// Only the finger that started the drag can end it.
